@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class OnCollision : MonoBehaviour {
+    void OnCollisionEnter(Collision col)
+    {
+        Debug.Log("Debug");
+    }
+}
