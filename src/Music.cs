@@ -53,8 +53,5 @@ public class Music : MonoBehaviour {
 		if (is_down) {
 			Down ();
 		}
-		// Multiplies the volume by the music setting every frame, so any setting below 1 keeps
-		// pulling the volume down. A setting of 0 mutes it at once.
-		GetComponent<AudioSource> ().volume = GetComponent<AudioSource> ().volume * FPS.GetComponent<No_mouse> ().music;
 	}
 }

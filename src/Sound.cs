@@ -56,13 +56,12 @@ public class Sound : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The music value applied here is the one read in OnEnable, because nothing here updates
-	/// music_buff from the Music slider.
+	/// The music value applied here is taken from the Music slider.
 	/// </summary>
 	public void Apply()
 	{
 		GameObject.FindGameObjectWithTag ("Player").GetComponent<No_mouse> ().master = master_buff;
-		GameObject.FindGameObjectWithTag ("Player").GetComponent<No_mouse> ().music = music_buff;
+		GameObject.FindGameObjectWithTag ("Player").GetComponent<No_mouse> ().music = Music.value;
 
 		GameObject.FindGameObjectWithTag ("Player").GetComponent<No_mouse> ().apply_setings ();
 		GameObject.FindGameObjectWithTag ("Player").GetComponent<No_mouse> ().Save_options ();

@@ -76,6 +76,7 @@ public class backlightObject : MonoBehaviour {
 
 				// An enabled trigger runs its actions; a disabled one with Hint set shows its text
 				// and task once, then clears Hint.
+				bool wasEnabled = hit.transform.GetComponent<Trigger>().Enabled;
 				if (hit.transform.GetComponent<Trigger>().Enabled)
 				{
 					Canvas.transform.Find("IterInfo").transform.GetComponent<Animator>().SetBool("Play", false); 
@@ -102,10 +103,9 @@ public class backlightObject : MonoBehaviour {
 					}
 				}
 				
-				// Reached after the Enabled branch too: if ToInteract ran and left Enabled false
-				// via Switch_BackL_once, a trigger with condition objects runs its actions a
-				// second time in the same press.
-				if (!hit.transform.GetComponent<Trigger>().Enabled && hit.collider.GetComponent<Trigger>().condition_objects.Length != 0)
+				// Only a trigger that was disabled when pressed gets here; one this press has already
+				// used does not run again.
+				if (!wasEnabled && hit.collider.GetComponent<Trigger>().condition_objects.Length != 0)
 				{
 					ToInteract();
 				}
@@ -239,10 +239,8 @@ public class backlightObject : MonoBehaviour {
 
 				if (struct_s.ChangeMaterial)
 				{
-					// i is one flag shared by this script, so several ChangeMaterial entries on
-					// one item, or on different items, alternate against each other rather than
-					// per object.
-					i = !i;
+					// Each object switches by its own current material.
+					i = struct_s.ObjectToTrig.GetComponent<Renderer>().sharedMaterial != struct_s.Material;
 				if (i)				{
 					struct_s.ObjectToTrig.GetComponent<Renderer>().material = struct_s.Material;
 				}
