@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The example's start: does the host's part. It registers and loads the scenes, then reads one
 /// command a line from standard input and runs frames:
-///   Vertical=1 Fire1 W 30     hold axes (NAME=VALUE), keys (KeyCode names), mouse buttons
+///   Vertical=1 Fire1 W 30     hold axes (NAME=VALUE, _ for a space), keys (KeyCode names), mouse buttons
 ///                             (Mouse0, Mouse1) and buttons (any other name) for 30 frames,
 ///                             then one frame with nothing held
 ///   call OBJECT METHOD        call a public method of a script on that object, as a UI button
@@ -77,7 +77,7 @@ public static class Program
 			int count;
 			if (pair.Length == 2)
 			{
-				EngineHost.SetAxis(pair[0], float.Parse(pair[1], CultureInfo.InvariantCulture));
+				EngineHost.SetAxis(pair[0].Replace('_', ' '), float.Parse(pair[1], CultureInfo.InvariantCulture));
 			}
 			else if (int.TryParse(word, out count))
 			{

@@ -61,7 +61,7 @@ namespace UnityEngine
 				if (c.isTrigger || c.gameObject == gameObject || !Physics.Overlap(box, c.bounds))
 					continue;
 				Physics.Contact(c.bounds, transform.position, out Vector3 point, out Vector3 normal);
-				hits.Add(new ControllerColliderHit { controller = this, collider = c, point = point, normal = normal, moveDirection = motion.normalized });
+				hits.Add(new ControllerColliderHit { collider = c, point = point, normal = normal, moveDirection = motion.normalized });
 			}
 			foreach (ControllerColliderHit hit in hits)
 				gameObject.SendToScripts("OnControllerColliderHit", hit);
@@ -70,7 +70,6 @@ namespace UnityEngine
 
 	public class ControllerColliderHit
 	{
-		public CharacterController controller;
 		public Collider collider;
 		public Vector3 point, normal, moveDirection;
 
