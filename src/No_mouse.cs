@@ -139,6 +139,8 @@ public class No_mouse : MonoBehaviour {
 						Camera.main.transform.Find("Camera").GetComponent<Blur>().enabled = true;
 					}
 					Camera.main.GetComponent<PlayerShoot>().enabled = false;
+					// GunOff would switch shooting back on while paused; closing the menu enables it again.
+					transform.Find("GunOff").GetComponent<GunOff>().enabled = false;
 					Camera.main.GetComponent<CameraFade>().enabled = false;
 					
 					Menu.GetComponent<Loading_icon>().enabled = false;
