@@ -195,7 +195,7 @@ public static class Scenes
 		gunCamera.AddComponent<Animator>();
 		GameObject gun = Obj("Gun", gunCamera);
 		gun.AddComponent<Animator>();
-		GameObject firePos = Obj("FirePos", gun, 0, 0, 0.7f);
+		GameObject firePos = Obj("FirePos", gun, 0.2f, -0.2f, 0.7f);
 		firePos.AddComponent<AudioSource>();
 
 		GameObject bullet = Obj("FireBall");

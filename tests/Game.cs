@@ -34,7 +34,8 @@ static class Game
 		EngineHost.LoadFirst();
 	}
 
-	static void Fresh()
+	/// <summary>A fresh engine in a temporary folder of its own, with no scene yet.</summary>
+	public static void Fresh()
 	{
 		EngineHost.Reset();
 		string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));

@@ -111,7 +111,7 @@ public class MenuTests
 	[Fact]
 	public void OptionsFile()
 	{
-		Fresh();
+		Game.Fresh();
 		EngineHost.systemLanguage = SystemLanguage.Russian;
 		EngineHost.graphicsMemorySize = 1024;
 		EngineHost.SetDesktop(1920, 1080);
@@ -143,7 +143,7 @@ public class MenuTests
 	[Fact]
 	public void UnreadableOptionsFile()
 	{
-		Fresh();
+		Game.Fresh();
 		File.WriteAllText(Options, "<Information><Language>it</Language><Sensitivity>fast</Sensitivity></Information>");
 		Load();
 		No_mouse p = Game.Get<No_mouse>("Player");
@@ -258,15 +258,6 @@ public class MenuTests
 		EngineHost.Step(2);
 		Assert.Equal(new Vector3(-5, 1.05f, 5), Game.Player.transform.position);
 		Assert.Empty(EngineHost.exceptions);
-	}
-
-	static void Fresh()
-	{
-		EngineHost.Reset();
-		string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(folder);
-		Directory.SetCurrentDirectory(folder);
-		EngineHost.persistentDataPath = folder;
 	}
 
 	static void Load()

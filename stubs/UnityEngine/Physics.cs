@@ -240,8 +240,12 @@ namespace UnityEngine
 			return list;
 		}
 
+		// Boxes within the contact offset of each other touch, as in Unity's physics (0.01 by default).
+		const float ContactOffset = 0.01f;
+
 		internal static bool Overlap(Bounds a, Bounds b) =>
-			a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y && a.min.z < b.max.z && b.min.z < a.max.z;
+			a.min.x < b.max.x + ContactOffset && b.min.x < a.max.x + ContactOffset && a.min.y < b.max.y + ContactOffset
+			&& b.min.y < a.max.y + ContactOffset && a.min.z < b.max.z + ContactOffset && b.min.z < a.max.z + ContactOffset;
 
 		// The point on the box nearest p and the outward normal of that face (from inside: the nearest face).
 		internal static void Contact(Bounds box, Vector3 p, out Vector3 point, out Vector3 normal)
