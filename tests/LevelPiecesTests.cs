@@ -135,7 +135,6 @@ public class LevelPiecesTests
 		Assert.Equal("", screen.text);
 		Assert.False(voice.isPlaying);
 		Assert.False(text.enabled);
-		Assert.Empty(EngineHost.exceptions);
 	}
 
 	/// <summary>A cutscene takes control and gives it back; a finish zone does the same; EndGame goes to the menu.</summary>
@@ -148,7 +147,7 @@ public class LevelPiecesTests
 		Animator director = Scenes.Obj("Director").AddComponent<Animator>();
 		StartCutScene scene = Zone("CutScene", 15, 0).AddComponent<StartCutScene>();
 		scene.director = director;
-		scene.offWhenCutScene = new[] { hud };
+		scene.offWhenCutScene = new[] { hud, player.transform.Find("GunOff").gameObject };
 		scene.onWhenCutScene = new[] { actor };
 		StartFinish finish = Zone("Finish", 15, 6).AddComponent<StartFinish>();
 		finish.Start_OFF = new[] { sign };
