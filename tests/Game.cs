@@ -79,6 +79,15 @@ static class Game
 		EngineHost.Step();
 	}
 
+	/// <summary>Holds the axis for the frames, then releases it for one frame.</summary>
+	public static void Walk(int frames, string axis = "Vertical", float value = 1)
+	{
+		EngineHost.SetAxis(axis, value);
+		EngineHost.Step(frames);
+		EngineHost.ReleaseAll();
+		EngineHost.Step();
+	}
+
 	/// <summary>Puts the player at a point, facing along the yaw, for the next frame.</summary>
 	public static void Place(float x, float z, float yaw)
 	{

@@ -21,14 +21,6 @@ public class LevelPiecesTests
 		return go;
 	}
 
-	static void Walk(int frames, string axis = "Vertical", float value = 1)
-	{
-		EngineHost.SetAxis(axis, value);
-		EngineHost.Step(frames);
-		EngineHost.ReleaseAll();
-		EngineHost.Step();
-	}
-
 	/// <summary>The beam, its trigger and the cursor end at the wall, then at a crate put in the way.</summary>
 	[Fact]
 	public void Job18_LaserBeam()
@@ -55,12 +47,12 @@ public class LevelPiecesTests
 		GameObject door = Game.Find("Door");
 		Animator anim = door.GetComponent<Animator>();
 		Game.Place(10, 7, 0);
-		Walk(15);
+		Game.Walk(15);
 		Assert.True(anim.GetBool("Open"));
 		Assert.True(door.GetComponent<AudioSource>().isPlaying);
-		Walk(30);
+		Game.Walk(30);
 		Assert.False(anim.GetBool("Open"));
-		Walk(10);
+		Game.Walk(10);
 		foreach (string part in new[] { "Left", "Right" })
 		{
 			Assert.Equal("Door_off", Game.Get<MeshRenderer>(part).materials[1].name);
@@ -85,16 +77,16 @@ public class LevelPiecesTests
 		Zone("Hall", -8, 15).AddComponent<Dolby_Surround>().Source = ambience.gameObject;
 		AudioSource music = Game.Get<AudioSource>("Music");
 		Game.Place(-8, 4.5f, 0);
-		Walk(25);
+		Game.Walk(25);
 		Assert.Equal("ambient_lab", music.clip.name);
 		Assert.True(music.isPlaying);
 		Assert.InRange(music.volume, 0.001f, 0.1f);
 		EngineHost.Step(250);
 		Assert.Equal(0.4f, music.volume, 2);
-		Walk(55);
+		Game.Walk(55);
 		EngineHost.Step(150);
 		Assert.Equal(0.3f, ambience.volume, 2);
-		Walk(25);
+		Game.Walk(25);
 		EngineHost.Step(1000);
 		Assert.Equal(0f, music.volume, 3);
 		Assert.Null(music.clip);
@@ -153,7 +145,7 @@ public class LevelPiecesTests
 		finish.Start_OFF = new[] { sign };
 		finish.Finish_OFF = new[] { actor };
 		Game.Place(15, -2.5f, 0);
-		Walk(10);
+		Game.Walk(10);
 		EngineHost.Step(4);
 		Assert.True(director.GetBool("Trigger"));
 		Assert.False(hud.activeSelf);
@@ -165,11 +157,11 @@ public class LevelPiecesTests
 		Assert.True(actor.activeSelf);
 		Assert.True(Game.Get<Animator>("GunCamera").GetBool("gunOff"));
 		scene.fpsOnwithoutShooting();
-		Walk(25);
+		Game.Walk(25);
 		Assert.True(hud.activeSelf);
 		Assert.True(player.GetComponent<MouseLook>().enabled);
 		Assert.False(director.gameObject.activeSelf);
-		Walk(25);
+		Game.Walk(25);
 		EngineHost.Step(4);
 		Assert.False(sign.activeSelf);
 		Assert.False(player.GetComponent<CharacterMotor>().enabled);
@@ -228,7 +220,7 @@ public class LevelPiecesTests
 		notes.Ach_Name = "ACH_NOTES";
 		Zone("NoteZone", -15, -2, new options { ObjectToTrig = note, ToSetActive_OFF = true }, new options { ObjectToTrig = notes.gameObject, Check_Note_Ach = true });
 		Game.Place(-15, -12, 0);
-		Walk(100);
+		Game.Walk(100);
 		foreach (string name in new[] { "ACH_TEST", "ACH_TRIG", "ACH_END", "ACH_NOTES" })
 		{
 			Steamworks.SteamUserStats.GetAchievement(name, out bool got);
@@ -247,13 +239,13 @@ public class LevelPiecesTests
 		Zone("Remove", 15, -6, new options { Remove_Task = 3 });
 		Zone("Again", 15, -2, new options { Add_Task = 3 });
 		Game.Place(15, -12, 0);
-		Walk(12);
+		Game.Walk(12);
 		Assert.True(player.active_tasks[3]);
 		Assert.True(Game.Get<Animator>("Task").GetBool("Alarm"));
-		Walk(33);
+		Game.Walk(33);
 		Assert.False(player.active_tasks[3]);
 		Assert.True(player.removed_tasks[3]);
-		Walk(33);
+		Game.Walk(33);
 		Assert.False(player.active_tasks[3]);
 		Assert.Empty(EngineHost.exceptions);
 	}
@@ -388,13 +380,13 @@ public class LevelPiecesTests
 		Game.Start("Level_1");
 		Transform player = Game.Player.transform;
 		Game.Place(15, -15, 0);
-		Walk(50);
+		Game.Walk(50);
 		Assert.True(player.position == new Vector3(15, 1.05f, -9));
 		EngineHost.SetAxis("Mouse Y", 1);
-		Walk(6, "Mouse X");
+		Game.Walk(6, "Mouse X");
 		Assert.Equal(10.8f, player.eulerAngles.y, 2);
 		Assert.Equal(Mathf.Sin(10.8f * Mathf.Deg2Rad), Camera.main.transform.forward.y, 3);
-		Walk(25, "Horizontal", -1);
+		Game.Walk(25, "Horizontal", -1);
 		Assert.True(Vector3.Distance(player.position, new Vector3(15, 1.05f, -9) - 3 * player.right) < 0.01f);
 		Assert.Empty(EngineHost.exceptions);
 	}
@@ -409,7 +401,7 @@ public class LevelPiecesTests
 		Assert.True(Facing(cam) < 0.9f);
 		EngineHost.Step(200);
 		Assert.True(Facing(cam) > 0.9999f);
-		Walk(50);
+		Game.Walk(50);
 		EngineHost.Step(200);
 		Assert.True(Facing(cam) > 0.9999f);
 		Assert.Empty(EngineHost.exceptions);

@@ -9,10 +9,7 @@ public class LevelTests
 	static void Walk(float x, float z, float yaw, int frames)
 	{
 		Game.Place(x, z, yaw);
-		EngineHost.SetAxis("Vertical", 1);
-		EngineHost.Step(frames);
-		EngineHost.ReleaseAll();
-		EngineHost.Step();
+		Game.Walk(frames);
 	}
 
 	/// <summary>Job 10: a checkpoint zone saves; LoadStart restarts without a save, else puts the save back.</summary>
