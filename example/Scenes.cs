@@ -40,9 +40,13 @@ public static class Scenes
 		return behaviour;
 	}
 
-	static Button Panel(GameObject menu, string name, string button)
+	/// <summary>A hidden panel of the menu, which the Animator bool shows and hides.</summary>
+	static Button Panel(GameObject menu, string name, string button, string flag)
 	{
-		return Obj(button, Obj(name, menu)).AddComponent<Button>();
+		GameObject panel = Obj(name, menu);
+		panel.SetActive(false);
+		menu.GetComponent<Animator>().Bind(flag, panel);
+		return Obj(button, panel).AddComponent<Button>();
 	}
 
 	static Texture[] Icons()
@@ -68,7 +72,9 @@ public static class Scenes
 		return cam;
 	}
 
-	/// <summary>"Menu" with its panels, Animator and loading icon, shared by both scenes.</summary>
+	/// <summary>"Menu" with its panels, Animator and loading icon, shared by both scenes. The panels
+	/// are shown and hidden by Menu's Animator bools, as the menu's animation clips do; "Main" is
+	/// shown from the start in the menu scene, and by "Meeting_off" in the pause menu.</summary>
 	static GameObject MenuObject(bool pause)
 	{
 		GameObject menu = Obj("Menu");
@@ -78,29 +84,27 @@ public static class Scenes
 		icon.icon = Icons();
 		icon.show = Obj("LoadImage", menu);
 		icon.show.AddComponent<RawImage>();
-		script.Main = Panel(menu, "Main", "Game").transform.parent.gameObject;
+		script.Main = Panel(menu, "Main", "Game", "Meeting_off").transform.parent.gameObject;
 		Obj("Continue", script.Main).AddComponent<Button>().gameObject.SetActive(false);
-		Panel(menu, "NEW_GAME_PANEL", "NO");
-		Panel(menu, "Options", "Game");
-		Panel(menu, "Game_settings", "Back");
-		Panel(menu, "Graphic_setings", "Back");
-		Panel(menu, "Sound", "Back");
-		Panel(menu, "Controls", "Back");
+		script.Main.SetActive(!pause);
+		Panel(menu, "NEW_GAME_PANEL", "NO", "New_Game");
+		Panel(menu, "Options", "Game", "Option");
+		Panel(menu, "Game_settings", "Back", "Game_opt");
+		Panel(menu, "Graphic_setings", "Back", "Graphic");
+		Panel(menu, "Sound", "Back", "Sound");
+		Panel(menu, "Controls", "Back", "Controls");
 		script.settings = Obj("Settings", menu);
 		Obj("Dropdown", script.settings).AddComponent<Dropdown>();
 		script.settings.SetActive(false);
-		if (!pause)
-		{
-			GameObject game = menu.transform.Find("Game_settings").gameObject;
-			settingsGame_ panel = game.AddComponent<settingsGame_>();
-			panel.Lang_slider = Slider(game, "Language", 0, 3, true);
-			panel.Sensitivity = Slider(game, "Sensitivity", 0.1f, 3, false);
-			panel.Invert_slider = Slider(game, "Invert", 0, 1, true);
-			GameObject sound = menu.transform.Find("Sound").gameObject;
-			Sound volumes = sound.AddComponent<Sound>();
-			volumes.Master_vol = Slider(sound, "Master", 0, 1, false);
-			volumes.Music = Slider(sound, "Music", 0, 1, false);
-		}
+		GameObject game = menu.transform.Find("Game_settings").gameObject;
+		settingsGame_ panel = game.AddComponent<settingsGame_>();
+		panel.Lang_slider = Slider(game, "Language", 0, 3, true);
+		panel.Sensitivity = Slider(game, "Sensitivity", 0.1f, 3, false);
+		panel.Invert_slider = Slider(game, "Invert", 0, 1, true);
+		GameObject sound = menu.transform.Find("Sound").gameObject;
+		Sound volumes = sound.AddComponent<Sound>();
+		volumes.Master_vol = Slider(sound, "Master", 0, 1, false);
+		volumes.Music = Slider(sound, "Music", 0, 1, false);
 		Obj("UI_SOUND").AddComponent<AudioSource>();
 		Obj("EventSystem");
 		return menu;
@@ -279,14 +283,14 @@ public static class Scenes
 		cube.AddComponent<MeshRenderer>();
 		cube.AddComponent<Rigidbody>().mass = 2;
 
-		// A checkpoint zone that saves once and adds task 2.
+		// A checkpoint zone that adds task 2, then saves, once.
 		GameObject checkpoint = Obj("Checkpoint", null, -8, 1, -8);
 		Box(checkpoint, 2, 3, 2, true);
 		Trigger save = checkpoint.AddComponent<Trigger>();
 		save.Enabled = true;
 		save.DestroyCallingObject = true;
 		save.condition_objects = new GameObject[0];
-		save.objects = new options[] { new options { Save_Load = true, Add_Task = 2 } };
+		save.objects = new options[] { new options { Add_Task = 2 }, new options { Save_Load = true } };
 		checkpoint.AddComponent<En_by_trig>();
 
 		// A laser, pointing back, whose beam ends at a wall.
@@ -306,7 +310,7 @@ public static class Scenes
 		Box(Obj("LaserWall", null, 6, 1.5f, -8), 3, 3, 0.2f);
 
 		// A music zone that fades its clip in.
-		GameObject music = Obj("Music", null, -8, 3, 8);
+		GameObject music = Obj("MusicSource", null, -8, 3, 8);
 		AudioSource source = music.AddComponent<AudioSource>();
 		source.volume = 0.5f;
 		music.AddComponent<Music>();

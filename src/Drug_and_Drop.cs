@@ -28,10 +28,10 @@ public class Drug_and_Drop : MonoBehaviour {
 	void FixedUpdate () {
 		Ray raycast = Camera.main.ScreenPointToRay(new Vector3(Screen.width/2, Screen.height/2, 0));
 		// Release is checked before Grab so letting go of the key drops the object in the same
-		// physics step.
-		if(Input.GetAxis("Iteract")== 0 && grab){ 
+		// physics step, and ends a throw's hold so the next pickup is carried.
+		if(Input.GetAxis("Iteract")== 0){ 
 			Kleschik = false;
-			NotGrab();
+			if(grab) NotGrab();
 		}
 		if(grab){
 			Grab();

@@ -4,7 +4,7 @@ using UnityEngine;
 public class GunOff : MonoBehaviour
 {
 	private int coll_count = 0;
-	private bool trigger = true;
+	private bool trigger = false;
 
 	// Use this for initialization
 	void Start ()
@@ -19,14 +19,19 @@ public class GunOff : MonoBehaviour
 		if(coll_count == 0) // отключить
 		{
 			Camera.main.transform.GetChild(0).GetComponent<Animator>().SetBool("gunOff", false);
-			if(!Camera.main.GetComponent<PlayerShoot>().enabled)
+			// Shooting comes back only when GunOff took it away; others that switched it off keep it off.
+			if(trigger && !Camera.main.GetComponent<PlayerShoot>().enabled)
 				Camera.main.GetComponent<PlayerShoot>().enabled = true;
+			trigger = false;
 		}
 		else		// включить
 		{
 			Camera.main.transform.GetChild(0).GetComponent<Animator>().SetBool("gunOff", true);
 			if(Camera.main.GetComponent<PlayerShoot>().enabled)
+			{
 				Camera.main.GetComponent<PlayerShoot>().enabled = false;
+				trigger = true;
+			}
 		}
 	}
 	void OnTriggerEnter(Collider collision)

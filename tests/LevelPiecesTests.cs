@@ -75,7 +75,7 @@ public class LevelPiecesTests
 		AudioSource ambience = Scenes.Obj("Ambience").AddComponent<AudioSource>();
 		ambience.volume = 0.9f;
 		Zone("Hall", -8, 15).AddComponent<Dolby_Surround>().Source = ambience.gameObject;
-		AudioSource music = Game.Get<AudioSource>("Music");
+		AudioSource music = Game.Get<AudioSource>("MusicSource");
 		Game.Place(-8, 4.5f, 0);
 		Game.Walk(25);
 		Assert.Equal("ambient_lab", music.clip.name);

@@ -204,7 +204,7 @@ public class LevelTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>Job 14: holding Iteract at a Cube carries it (slower, Trigger run), the wheel turns it, Fire1 throws it, "Plank" drops it.</summary>
+	/// <summary>Job 14: holding Iteract at a Cube carries it (slower, Trigger run), the wheel turns it, Fire1 throws it, walking into "Plank" drops it.</summary>
 	[Fact]
 	public void CarryAndThrow()
 	{
@@ -229,20 +229,28 @@ public class LevelTests
 		EngineHost.Step();
 		Assert.Equal(-7, cube.GetComponent<Rigidbody>().velocity.x, 2);
 		Assert.True(cube.GetComponent<Rigidbody>().useGravity);
-		EngineHost.ReleaseAll();
+		EngineHost.HoldButton("Fire1", false);
 		EngineHost.Step(10);
-		Assert.False(carry.grab);
 		Assert.True(cube.transform.position.x < -3);
+		// A second throw while it is out of reach leaves nothing held; the next pickup is carried.
+		EngineHost.HoldButton("Fire1");
+		EngineHost.Step();
+		EngineHost.ReleaseAll();
+		EngineHost.Step();
+		Assert.False(carry.grab);
 		Assert.Equal(6, speeds.maxForwardSpeed);
 		cube.GetComponent<Rigidbody>().velocity = Vector3.zero;
 		cube.transform.position = new Vector3(-3, 1.85f, 0);
 		EngineHost.HoldButton("Iteract");
 		EngineHost.Step(5);
 		Assert.True(carry.grab);
-		Scenes.Box(Scenes.Obj("Plank", null, 0, 0.5f, 0), 2, 0.2f, 2);
-		EngineHost.Step();
+		Assert.True(cube.transform.position.x > -2.9f);
+		Scenes.Box(Scenes.Obj("Plank", null, -0.8f, 0.3f, 0), 0.2f, 0.6f, 2);
+		EngineHost.SetAxis("Vertical", 1);
+		EngineHost.Step(2);
 		Assert.False(carry.grab);
-		EngineHost.Step();
+		EngineHost.SetAxis("Vertical", 0);
+		EngineHost.Step(2);
 		Assert.False(carry.grab);
 		Assert.Empty(EngineHost.exceptions);
 	}

@@ -1,4 +1,5 @@
-// Stand-in of Unity's engine: Animator and legacy Animation, which keep their parameters, state and played clip and animate nothing.
+// Stand-in of Unity's engine: Animator and legacy Animation, which keep their parameters, state and played clip and animate nothing;
+// a bool that the host binds to an object shows and hides it, as a menu's animation clips do.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,6 +10,10 @@ namespace UnityEngine
 		public string state = "";
 		[SerializeField] List<string> m_Names = new List<string>();
 		[SerializeField] List<bool> m_Values = new List<bool>();
+		Dictionary<string, GameObject> shows = new Dictionary<string, GameObject>();
+
+		// The host's part: setting the bool true shows the object, false hides it.
+		public void Bind(string name, GameObject shown) => shows[name] = shown;
 
 		void Set(string name, bool value)
 		{
@@ -22,7 +27,12 @@ namespace UnityEngine
 				m_Values[i] = value;
 		}
 
-		public void SetBool(string name, bool value) => Set(name, value);
+		public void SetBool(string name, bool value)
+		{
+			Set(name, value);
+			if (shows.TryGetValue(name, out GameObject shown))
+				shown.SetActive(value);
+		}
 
 		public void SetTrigger(string name) => Set(name, true);
 

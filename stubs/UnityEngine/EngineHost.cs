@@ -159,7 +159,7 @@ namespace UnityEngine
 					if (invoke.time <= Time.time + Epsilon && invokes.Remove(invoke))
 						Call(invoke.owner, invoke.method, null);
 				foreach (Coroutine c in coroutines.ToArray())
-					if (coroutines.Contains(c) && c.owner.isOn && c.frame < frameCount && (c.waitFor != null ? c.waitFor.done : c.until <= Time.time + Epsilon))
+					if (coroutines.Contains(c) && c.owner.gameObject.activeInHierarchy && c.frame < frameCount && (c.waitFor != null ? c.waitFor.done : c.until <= Time.time + Epsilon))
 						Resume(c);
 				Event.current = new Event { isKey = Input.WentDown(false), isMouse = Input.WentDown(true) };
 				Run("OnGUI");
@@ -341,25 +341,20 @@ namespace UnityEngine
 			}
 		}
 
-		internal static int SceneIndex(string name)
-		{
-			int index = scenes.FindIndex(s => s.name == name);
-			if (index < 0)
-				throw new ArgumentException("Scene '" + name + "' is not in the build.");
-			return index;
-		}
+		internal static int SceneIndex(string name) => scenes.FindIndex(s => s.name == name);
 
+		// A scene that is not in the build logs an error and loads nothing, as in Unity.
 		internal static void RequestLoad(int index)
 		{
-			if (index < 0 || index >= scenes.Count)
-				throw new ArgumentException("Scene index " + index + " is not in the build.");
-			pendingLoad = index;
+			if (index >= 0 && index < scenes.Count)
+				pendingLoad = index;
+			else
+				Console.Error.WriteLine("Scene with build index " + index + " couldn't be loaded because it is not in the build.");
 		}
 
 		// Destroys every object without messages, builds the scene, sets it up, then sends OnLevelWasLoaded.
 		static void Load(int index)
 		{
-			RequestLoad(index);
 			pendingLoad = -1;
 			foreach (GameObject go in objects.ToArray())
 				DestroyNow(go);

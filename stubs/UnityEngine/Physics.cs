@@ -17,13 +17,15 @@ namespace UnityEngine
 
 		public Rigidbody attachedRigidbody => gameObject.GetComponentInParent<Rigidbody>();
 
-		// The world box: axis aligned, placed by the position and sized by the lossy scale.
+		// The world box: the axis aligned box around the box turned with its object and scaled by the lossy scale.
 		public Bounds bounds
 		{
 			get
 			{
-				Vector3 s = transform.lossyScale;
-				return new Bounds(transform.position + Vector3.Scale(s, LocalCenter), Vector3.Scale(Physics.Abs(s), LocalSize));
+				Vector3 s = transform.lossyScale, scaled = Vector3.Scale(Physics.Abs(s), LocalSize);
+				Quaternion r = transform.rotation;
+				Vector3 size = Physics.Abs(r * Vector3.right) * scaled.x + Physics.Abs(r * Vector3.up) * scaled.y + Physics.Abs(r * Vector3.forward) * scaled.z;
+				return new Bounds(transform.position + r * Vector3.Scale(s, LocalCenter), size);
 			}
 		}
 
@@ -50,28 +52,38 @@ namespace UnityEngine
 		internal override Vector3 LocalCenter => center;
 		internal override Vector3 LocalSize => new Vector3(2f * radius, height, 2f * radius);
 
-		// Moves without blocking, then reports every solid collider of another object it overlaps.
+		// Moves one axis at a time and takes back a step that would enter a solid collider it was not already inside,
+		// then reports each solid collider of another object that the steps touched.
 		public void Move(Vector3 motion)
 		{
-			transform.position += motion;
-			Bounds box = bounds;
-			List<ControllerColliderHit> hits = new List<ControllerColliderHit>();
-			foreach (Collider c in Physics.LiveColliders())
+			List<Collider> touched = new List<Collider>();
+			foreach (Vector3 step in new[] { new Vector3(motion.x, 0f, 0f), new Vector3(0f, motion.y, 0f), new Vector3(0f, 0f, motion.z) })
 			{
-				if (c.isTrigger || c.gameObject == gameObject || !Physics.Overlap(box, c.bounds))
+				if (step == Vector3.zero)
 					continue;
-				Physics.Contact(c.bounds, transform.position, out Vector3 point, out Vector3 normal);
-				hits.Add(new ControllerColliderHit { collider = c, point = point, normal = normal, moveDirection = motion.normalized });
+				Bounds before = bounds;
+				Vector3 from = transform.position;
+				transform.position = from + step;
+				bool blocked = false;
+				foreach (Collider c in Physics.LiveColliders())
+				{
+					if (c.isTrigger || c.gameObject == gameObject || !Physics.Overlap(bounds, c.bounds))
+						continue;
+					if (!touched.Contains(c))
+						touched.Add(c);
+					blocked |= Physics.Inside(bounds, c.bounds) && !Physics.Inside(before, c.bounds);
+				}
+				if (blocked)
+					transform.position = from;
 			}
-			foreach (ControllerColliderHit hit in hits)
-				gameObject.SendToScripts("OnControllerColliderHit", hit);
+			foreach (Collider c in touched)
+				gameObject.SendToScripts("OnControllerColliderHit", new ControllerColliderHit { collider = c });
 		}
 	}
 
 	public class ControllerColliderHit
 	{
 		public Collider collider;
-		public Vector3 point, normal, moveDirection;
 
 		public GameObject gameObject => collider.gameObject;
 		public Transform transform => collider.transform;
@@ -242,6 +254,10 @@ namespace UnityEngine
 
 		// Boxes within the contact offset of each other touch, as in Unity's physics (0.01 by default).
 		const float ContactOffset = 0.01f;
+
+		// Boxes that share some volume.
+		internal static bool Inside(Bounds a, Bounds b) =>
+			a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y && a.min.z < b.max.z && b.min.z < a.max.z;
 
 		internal static bool Overlap(Bounds a, Bounds b) =>
 			a.min.x < b.max.x + ContactOffset && b.min.x < a.max.x + ContactOffset && a.min.y < b.max.y + ContactOffset
