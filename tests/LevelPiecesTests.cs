@@ -21,7 +21,7 @@ public class LevelPiecesTests
 		return go;
 	}
 
-	/// <summary>The beam, its trigger and the cursor end at the wall, then at a crate put in the way.</summary>
+	/// <summary>The beam, its trigger and the cursor end at the wall, then at a crate put in the way; turned, it kills across its new path.</summary>
 	[Fact]
 	public void Job18_LaserBeam()
 	{
@@ -35,6 +35,11 @@ public class LevelPiecesTests
 		Assert.Equal(1.5f, laser.GetComponent<LineRenderer>().GetPosition(1).z, 3);
 		Assert.Equal(0.75f, laser.Find("LaserTrigger").localPosition.z, 3);
 		Assert.True(Game.Get<LineRenderer>("Cursor").GetPosition(1) == new Vector3(6, 1.5f, -5.5f));
+		laser.rotation = Quaternion.Euler(0, 90, 0);
+		Scenes.Box(Scenes.Obj("Wall", null, 12, 1.5f, -4), 0.2f, 3, 3);
+		Game.Place(10, -1, 180);
+		Game.Walk(40);
+		Assert.True(Game.Get<Animator>("HUD").GetBool("Die"));
 		Assert.Empty(EngineHost.exceptions);
 	}
 
@@ -95,7 +100,7 @@ public class LevelPiecesTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>Voiced phrases type on a TextMesh in order, by clip length; pausing pauses voice and typing.</summary>
+	/// <summary>Voiced phrases type on a TextMesh in order, by clip length; pausing pauses voice and typing; switched off, it ends after the phrase.</summary>
 	[Fact]
 	public void Job21_TextAndVoice()
 	{
@@ -127,6 +132,12 @@ public class LevelPiecesTests
 		Assert.Equal("", screen.text);
 		Assert.False(voice.isPlaying);
 		Assert.False(text.enabled);
+		text.enabled = true;
+		EngineHost.Step(2);
+		text.enabled = false;
+		EngineHost.Step(200);
+		Assert.Equal(("", "voice_1"), (screen.text, voice.clip.name));
+		Assert.Null(Game.Player.GetComponent<SoundCatcher>().activeText);
 	}
 
 	/// <summary>A cutscene takes control and gives it back; a finish zone does the same; EndGame goes to the menu.</summary>
@@ -295,7 +306,7 @@ public class LevelPiecesTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>A Terminal console and a Noting cube open the notes panel with blur and no control; Fire1 closes it.</summary>
+	/// <summary>A Terminal console and a Noting cube open the notes panel with blur and no control; Fire1 closes it and fires no shot.</summary>
 	[Fact]
 	public void Job28_NotesTerminal()
 	{
@@ -330,6 +341,7 @@ public class LevelPiecesTests
 			Assert.False(player.GetComponent<CharacterMotor>().enabled);
 			Assert.False(player.GetComponent<MouseLook>().enabled);
 			Game.Press(1, "Fire1");
+			Assert.Empty(Object.FindObjectsOfType<Bullet>());
 			Assert.False(panel.activeSelf);
 			Assert.False(Camera.main.GetComponent<Blur>().enabled);
 			Assert.True(player.GetComponent<CharacterMotor>().enabled);

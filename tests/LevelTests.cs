@@ -40,7 +40,7 @@ public class LevelTests
 		Assert.True(Game.Get<Rigidbody>("Cube").isKinematic);
 		Trigger console = Game.Get<Trigger>("Console");
 		Assert.True(!console.Enabled && console.trigged);
-		Assert.True(Player.active_tasks[1]);
+		Assert.True(Player.active_tasks[1] && Player.active_tasks[2]);
 		Assert.True(Game.Find("Door").activeSelf);
 		Assert.True(Game.Get<En_by_trig>("Checkpoint").trigger_once);
 		Assert.Empty(EngineHost.exceptions);
@@ -170,7 +170,7 @@ public class LevelTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>Job 13: a one-shot conditional zone fires once when its condition clears; Next_Level fades and loads after 4 s.</summary>
+	/// <summary>Job 13: a one-shot conditional zone fires once when its condition clears; Next_Level fades, stops shooting and loads after 4 s.</summary>
 	[Fact]
 	public void TriggerZones()
 	{
@@ -196,7 +196,9 @@ public class LevelTests
 		Assert.True(mover.i);
 		Assert.False(Player.enabled);
 		Assert.True(Camera.main.GetComponent<CameraFade>().alpha > 0);
-		EngineHost.Step(190);
+		Game.Press(1, "Fire1");
+		Assert.Empty(Object.FindObjectsOfType<Bullet>());
+		EngineHost.Step(188);
 		Assert.Equal("Level_1", Application.loadedLevelName);
 		EngineHost.Step(15);
 		Assert.Equal("Level_2", Application.loadedLevelName);

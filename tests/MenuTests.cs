@@ -161,10 +161,11 @@ public class MenuTests
 		Game.Start();
 		No_mouse p = Game.Get<No_mouse>("Player");
 		(p.language, p.sensitivity, p.invert) = ("it", 2, true);
-		settingsGame_ s = Reopen<settingsGame_>("Game_settings");
+		Game.Get<Menu>("Menu").Open_Game_opt();
+		EngineHost.Step();
+		settingsGame_ s = Game.Get<settingsGame_>("Game_settings");
 		Assert.Equal((2f, 2f, 1f), (s.Lang_slider.value, s.Sensitivity.value, s.Invert_slider.value));
 		Assert.Equal(("Italiano", "V"), (Label(s.Lang_slider), Label(s.Invert_slider)));
-		Game.Get<Menu>("Menu").Open_Game_opt();
 		s.Lang_minus();
 		s.Lang();
 		Assert.Equal("Русский", Label(s.Lang_slider));
@@ -192,9 +193,10 @@ public class MenuTests
 		Game.Start();
 		No_mouse p = Game.Get<No_mouse>("Player");
 		(p.master, p.music) = (0.6f, 0.3f);
-		Sound s = Reopen<Sound>("Sound");
-		Assert.Equal((0.6f, 0.3f), (s.Master_vol.value, s.Music.value));
 		Game.Get<Menu>("Menu").Open_Sound();
+		EngineHost.Step();
+		Sound s = Game.Get<Sound>("Sound");
+		Assert.Equal((0.6f, 0.3f), (s.Master_vol.value, s.Music.value));
 		s.Master_vol.value = 0.2f;
 		s.Master_change();
 		Assert.Equal(0.2f, AudioListener.volume);
@@ -208,7 +210,7 @@ public class MenuTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>Job 8: "Cancel" pauses the level and resumes it, hiding the submenus; the menu scene never pauses.</summary>
+	/// <summary>Job 8: "Cancel" pauses the level and resumes it, hiding the submenus, and pauses again; the menu scene never pauses.</summary>
 	[Fact]
 	public void PauseMenu()
 	{
@@ -216,10 +218,10 @@ public class MenuTests
 		File.WriteAllText(Application.persistentDataPath + "/player.dat", "save");
 		GameObject player = Game.Player, menu = Game.Find("Menu"), canvas = Game.Find("Canvas");
 		Camera cam = Camera.main;
-		for (int i = 0; i < 2; i++)
+		for (int i = 0; i < 3; i++)
 		{
 			Game.Press(1, "Cancel");
-			bool paused = i == 0;
+			bool paused = i != 1;
 			Assert.Equal(paused ? 0 : 1, Time.timeScale);
 			Assert.Equal((paused, !paused, paused), (menu.activeSelf, canvas.activeSelf, Cursor.visible));
 			Assert.Equal(!paused, player.GetComponent<FPSInputController>().enabled && player.GetComponent<CharacterMotor>().enabled);
@@ -228,11 +230,14 @@ public class MenuTests
 			Assert.Equal(paused, cam.GetComponent<Blur>().enabled);
 			if (paused)
 			{
-				Assert.True(Game.Find("Continue").activeSelf);
+				Assert.True(Game.Find("Main").activeSelf && Game.Find("Continue").activeSelf);
 				Game.Get<Menu>("Menu").Open_Options();
 			}
+			else
+			{
+				Assert.False(Game.Find("Main").activeSelf || Game.Find("Options").activeSelf);
+			}
 		}
-		Assert.False(Game.Find("Main").activeSelf || Game.Find("Options").activeSelf);
 		Assert.Empty(EngineHost.exceptions);
 		Game.Start();
 		No_mouse p = Game.Get<No_mouse>("Player");
@@ -265,15 +270,6 @@ public class MenuTests
 		Scenes.Register();
 		EngineHost.LoadFirst();
 		EngineHost.Step();
-	}
-
-	static T Reopen<T>(string panel) where T : Component
-	{
-		Game.Find(panel).SetActive(false);
-		EngineHost.Step();
-		Game.Find(panel).SetActive(true);
-		EngineHost.Step();
-		return Game.Get<T>(panel);
 	}
 
 	static string Label(Slider slider)

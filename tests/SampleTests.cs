@@ -146,15 +146,16 @@ public class SampleTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>Walking into a Cube gives it an impulse away from the player.</summary>
+	/// <summary>Walking into a Cube pushes it on ahead of the player.</summary>
 	[Fact]
 	public void Push_test_39()
 	{
-		Transform cube = null;
+		Transform cube = null, walker = null;
 		Game.Sample(() =>
 		{
 			new GameObject("Ground").AddComponent<BoxCollider>().transform.localScale = new Vector3(20, 1, 20);
 			GameObject player = new GameObject("Player");
+			walker = player.transform;
 			player.transform.position = new Vector3(0, 1.5f, 0);
 			player.AddComponent<CharacterController>();
 			player.AddComponent<CharacterMotor>();
@@ -164,12 +165,12 @@ public class SampleTests
 			cube.tag = "Cube";
 			cube.position = new Vector3(0, 1.5f, 2);
 			cube.gameObject.AddComponent<BoxCollider>();
-			cube.gameObject.AddComponent<Rigidbody>();
+			cube.gameObject.AddComponent<Rigidbody>().mass = 10;
 		});
 		EngineHost.SetAxis("Vertical", 1);
-		EngineHost.Step(20);
+		EngineHost.Step(100);
 		Assert.True(cube.GetComponent<Rigidbody>().velocity.z > 1);
-		Assert.True(cube.position.z > 2.5f);
+		Assert.True(cube.position.z > walker.position.z);
 		Assert.Empty(EngineHost.exceptions);
 	}
 
