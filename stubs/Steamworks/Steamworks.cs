@@ -5,12 +5,10 @@ namespace Steamworks
 {
 	public struct CGameID
 	{
-		public ulong m_GameID;
 	}
 
 	public struct AppId_t
 	{
-		public uint m_AppId;
 	}
 
 	public static class SteamUserStats

@@ -76,8 +76,6 @@ namespace UnityEngine
 
 	public class AnimationClip : Object
 	{
-		public float length;
-
 		public AnimationClip(string name)
 		{
 			this.name = name;

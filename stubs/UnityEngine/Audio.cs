@@ -17,7 +17,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 		// The clip last given to PlayOneShot.
-		public AudioClip oneShot;
+		internal AudioClip oneShot;
 		[SerializeField] float m_Volume = 1f;
 		bool playing;
 

@@ -10,7 +10,6 @@ namespace UnityEngine
 {
 	public static class EngineHost
 	{
-		public static float frameTime = 0.02f;
 		public static int graphicsMemorySize = 2048;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		public static string persistentDataPath;
@@ -27,7 +26,7 @@ namespace UnityEngine
 		static int frameCount, pendingLoad = -1;
 		// True while the engine runs scripts (a frame, or setting up objects): changes then send their messages at once.
 		static bool live;
-		const float Epsilon = 1e-4f;
+		const float Epsilon = 1e-4f, FrameTime = 0.02f;
 
 		static EngineHost()
 		{
@@ -44,9 +43,8 @@ namespace UnityEngine
 			scenes.Clear();
 			pendingLoad = -1;
 			frameCount = 0;
-			frameTime = 0.02f;
 			Time.clock = 0;
-			Time.deltaTime = Time.unscaledDeltaTime = 0f;
+			Time.deltaTime = 0f;
 			Time.timeScale = 1f;
 			Time.fixedDeltaTime = 0.02f;
 			ReleaseAll();
@@ -140,8 +138,7 @@ namespace UnityEngine
 				live = true;
 				frameCount++;
 				Input.Snapshot();
-				Time.unscaledDeltaTime = frameTime;
-				Time.deltaTime = frameTime * Time.timeScale;
+				Time.deltaTime = FrameTime * Time.timeScale;
 				Time.clock += Time.deltaTime;
 				foreach (MonoBehaviour b in Behaviours())
 					if (b.isOn && !b.started)

@@ -9,9 +9,7 @@ namespace UnityEngine
 		internal List<Component> components = new List<Component>();
 		internal bool selfActive = true, inScene;
 		public string tag = "Untagged";
-		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string name, bool join)

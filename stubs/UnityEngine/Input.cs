@@ -27,9 +27,7 @@ namespace UnityEngine
 
 		public static bool GetKey(KeyCode key) { return now.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return Down(key); }
-		public static bool GetButton(string buttonName) { return now.Contains(buttonName); }
 		public static bool GetButtonDown(string buttonName) { return Down(buttonName); }
-		public static bool GetMouseButton(int button) { return now.Contains(KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonDown(int button) { return Down(KeyCode.Mouse0 + button); }
 		public static bool anyKey { get { return now.Count > 0; } }
 		public static bool anyKeyDown { get { return WentDown(false) || WentDown(true); } }

@@ -8,22 +8,13 @@ namespace UnityEngine
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
-		public static readonly float Epsilon = float.Epsilon;
 
-		public static float Abs(float f) => Math.Abs(f);
 		public static float Min(float a, float b) => a < b ? a : b;
 		public static float Max(float a, float b) => a > b ? a : b;
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		public static float Clamp01(float v) => Clamp(v, 0f, 1f);
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-		public static float Sqrt(float f) => (float)Math.Sqrt(f);
 		public static float Sin(float f) => (float)Math.Sin(f);
-		public static float Cos(float f) => (float)Math.Cos(f);
-		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-		public static float Sign(float f) => f >= 0f ? 1f : -1f;
-		public static bool Approximately(float a, float b) => Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), Epsilon * 8f);
-		public static float MoveTowards(float current, float target, float maxDelta) =>
-			Abs(target - current) <= maxDelta ? target : current + Sign(target - current) * maxDelta;
 	}
 
 	public struct Color : IEquatable<Color>
@@ -41,15 +32,7 @@ namespace UnityEngine
 		public static Color green => new Color(0f, 1f, 0f);
 		public static Color blue => new Color(0f, 0f, 1f);
 		public static Color white => new Color(1f, 1f, 1f);
-		public static Color black => new Color(0f, 0f, 0f);
-		public static Color clear => new Color(0f, 0f, 0f, 0f);
 
-		public static bool operator ==(Color x, Color y)
-		{
-			float dr = x.r - y.r, dg = x.g - y.g, db = x.b - y.b, da = x.a - y.a;
-			return dr * dr + dg * dg + db * db + da * da < 1e-10f;
-		}
-		public static bool operator !=(Color x, Color y) => !(x == y);
 		public bool Equals(Color o) => r.Equals(o.r) && g.Equals(o.g) && b.Equals(o.b) && a.Equals(o.a);
 		public override bool Equals(object o) => o is Color c && Equals(c);
 		public override int GetHashCode() => HashCode.Combine(r, g, b, a);
@@ -65,7 +48,7 @@ namespace UnityEngine
 			m_Direction = direction.normalized;
 		}
 
-		public Vector3 origin { get => m_Origin; set => m_Origin = value; }
+		public Vector3 origin => m_Origin;
 		public Vector3 direction { get => m_Direction; set => m_Direction = value.normalized; }
 		public Vector3 GetPoint(float distance) => m_Origin + m_Direction * distance;
 	}
@@ -80,9 +63,9 @@ namespace UnityEngine
 			m_Extents = size * 0.5f;
 		}
 
-		public Vector3 center { get => m_Center; set => m_Center = value; }
-		public Vector3 extents { get => m_Extents; set => m_Extents = value; }
-		public Vector3 size { get => m_Extents * 2f; set => m_Extents = value * 0.5f; }
+		public Vector3 center => m_Center;
+		public Vector3 extents => m_Extents;
+		public Vector3 size => m_Extents * 2f;
 		public Vector3 min => m_Center - m_Extents;
 		public Vector3 max => m_Center + m_Extents;
 	}

@@ -31,11 +31,6 @@ namespace UnityEngine
 		{
 			EngineHost.coroutines.RemoveAll(c => c.routine == routine);
 		}
-
-		public void StopAllCoroutines()
-		{
-			EngineHost.StopCoroutines(this);
-		}
 	}
 
 	public class YieldInstruction

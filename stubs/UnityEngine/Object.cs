@@ -51,7 +51,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
-			var go = new GameObject(source.name, false) { tag = source.tag, layer = source.layer };
+			var go = new GameObject(source.name, false) { tag = source.tag };
 			go.selfActive = source.selfActive;
 			Transform from = source.transform, to = go.transform;
 			to.SetParentRaw(parent);

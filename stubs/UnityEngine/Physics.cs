@@ -128,7 +128,6 @@ namespace UnityEngine
 
 		public GameObject gameObject => collider.gameObject;
 		public Transform transform => collider.transform;
-		public Rigidbody rigidbody => collider.attachedRigidbody;
 	}
 
 	public static class Physics

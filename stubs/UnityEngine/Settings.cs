@@ -8,7 +8,6 @@ namespace UnityEngine
 		internal static double clock;
 		public static float time { get { return (float)clock; } }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
 	}
@@ -85,13 +84,5 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public abstract class PropertyAttribute : Attribute
 	{
-	}
-
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
-	{
-		public RequireComponent(Type requiredComponent)
-		{
-		}
 	}
 }
