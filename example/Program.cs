@@ -11,7 +11,7 @@ using UnityEngine.UI;
 ///                             (Mouse0, Mouse1) and buttons (any other name) for 30 frames,
 ///                             then one frame with nothing held
 ///   call OBJECT METHOD        call a public method of a script on that object, as a UI button
-///   set OBJECT VALUE          move the Slider or Dropdown on that object
+///   set OBJECT VALUE          move the Slider (its handler runs) or Dropdown on that object
 /// and prints a line with the scene, the player's position and health, and the pause state.
 /// </summary>
 public static class Program

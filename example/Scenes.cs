@@ -101,10 +101,13 @@ public static class Scenes
 		panel.Lang_slider = Slider(game, "Language", 0, 3, true);
 		panel.Sensitivity = Slider(game, "Sensitivity", 0.1f, 3, false);
 		panel.Invert_slider = Slider(game, "Invert", 0, 1, true);
+		panel.Lang_slider.onValueChanged.AddListener(v => panel.Lang());
+		panel.Invert_slider.onValueChanged.AddListener(v => panel.Invert());
 		GameObject sound = menu.transform.Find("Sound").gameObject;
 		Sound volumes = sound.AddComponent<Sound>();
 		volumes.Master_vol = Slider(sound, "Master", 0, 1, false);
 		volumes.Music = Slider(sound, "Music", 0, 1, false);
+		volumes.Master_vol.onValueChanged.AddListener(v => volumes.Master_change());
 		Obj("UI_SOUND").AddComponent<AudioSource>();
 		Obj("EventSystem");
 		return menu;

@@ -154,7 +154,7 @@ public class MenuTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>Job 6: the game panel shows the player's settings, its buttons update labels, Apply stores, saves and closes.</summary>
+	/// <summary>Job 6: the game panel shows the player's settings, its buttons and sliders update labels, Apply stores, saves and closes.</summary>
 	[Fact]
 	public void GameSettingsPanel()
 	{
@@ -167,15 +167,12 @@ public class MenuTests
 		Assert.Equal((2f, 2f, 1f), (s.Lang_slider.value, s.Sensitivity.value, s.Invert_slider.value));
 		Assert.Equal(("Italiano", "V"), (Label(s.Lang_slider), Label(s.Invert_slider)));
 		s.Lang_minus();
-		s.Lang();
 		Assert.Equal("Русский", Label(s.Lang_slider));
 		s.Lang_plus();
 		s.Lang_plus();
 		s.Lang_plus();
-		s.Lang();
 		Assert.Equal((3f, "Chinese"), (s.Lang_slider.value, Label(s.Lang_slider)));
 		s.Invert_slider.value = 0;
-		s.Invert();
 		Assert.Equal("X", Label(s.Invert_slider));
 		s.Sensitivity.value = 0.5f;
 		s.Apply();
@@ -186,7 +183,7 @@ public class MenuTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>Job 7: the sound panel shows the volumes, master is heard at once, Apply stores, saves and closes.</summary>
+	/// <summary>Job 7: the sound panel shows the volumes, master is heard at once as its slider moves, Apply stores, saves and closes.</summary>
 	[Fact]
 	public void SoundPanel()
 	{
@@ -198,7 +195,6 @@ public class MenuTests
 		Sound s = Game.Get<Sound>("Sound");
 		Assert.Equal((0.6f, 0.3f), (s.Master_vol.value, s.Music.value));
 		s.Master_vol.value = 0.2f;
-		s.Master_change();
 		Assert.Equal(0.2f, AudioListener.volume);
 		s.Music.value = 0.8f;
 		s.Apply();

@@ -1,4 +1,6 @@
 // Stand-in of Unity's UI (UnityEngine.UI): text, raw image, button, slider and dropdown, kept as values and never drawn.
+using UnityEngine.Events;
+
 namespace UnityEngine.UI
 {
 	public class Text : MonoBehaviour
@@ -23,11 +25,23 @@ namespace UnityEngine.UI
 		public float maxValue = 1f;
 		[SerializeField] float m_Value;
 
-		// Held within minValue and maxValue.
+		public class SliderEvent : UnityEvent<float> { }
+
+		public SliderEvent onValueChanged = new SliderEvent();
+
+		// Held within minValue and maxValue; a change calls the listeners with the new value.
 		public float value
 		{
 			get => m_Value;
-			set => m_Value = Mathf.Clamp(value, minValue, maxValue);
+			set
+			{
+				float clamped = Mathf.Clamp(value, minValue, maxValue);
+				if (clamped != m_Value)
+				{
+					m_Value = clamped;
+					onValueChanged.Invoke(clamped);
+				}
+			}
 		}
 	}
 
