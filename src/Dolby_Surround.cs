@@ -19,6 +19,10 @@ public class Dolby_Surround : MonoBehaviour {
 	{
 
 		if (col.name == "First Person Controller") {
+			// A fade still running is dropped, so the two fades never run together.
+			is_upper = false;
+			is_down = false;
+			lerp = 0f;
 			if (low_volume) {
 				is_down = true;
 			}
@@ -56,6 +60,9 @@ public class Dolby_Surround : MonoBehaviour {
 	{
 		if (col.name == "First Person Controller") {
 
+			is_upper = false;
+			is_down = false;
+			lerp = 0f;
 			if (low_volume) {
 				is_upper = true;
 			}

@@ -25,6 +25,7 @@ public class En_by_trig : MonoBehaviour {
 			            ToInteract();
 					}
 				}else if(transform.GetComponent<Trigger>().DestroyCallingObject == false){
+					trigger_once=false;
 					ToInteract();
 				}
 			}
@@ -33,12 +34,13 @@ public class En_by_trig : MonoBehaviour {
 
     /// <summary>
     /// Re-evaluates conditions every physics step while the player stays inside, so removing a
-    /// condition object lets the trigger fire without leaving and re-entering.
+    /// condition object lets the trigger fire without leaving and re-entering; once fired, it waits
+    /// for the next entry.
     /// </summary>
     void OnTriggerStay(Collider col)
     {
 		if(transform.GetComponent<Trigger>().Enabled == true){
-			if((trigger_once == false && transform.GetComponent<Trigger>().DestroyCallingObject == true) || transform.GetComponent<Trigger>().DestroyCallingObject == false){
+			if(trigger_once == false){
 				if(col.name==name_col_obj && transform.GetComponent<Trigger>().condition_objects.Length > 0){
 					ToInteract();
 				}
@@ -70,8 +72,8 @@ public class En_by_trig : MonoBehaviour {
                 }
 			}
 		}
-        // Only conditional triggers are latched here; unconditional one-shots were latched in
-        // OnTriggerEnter.
+        // Only conditional triggers are latched here, one-shots for good and the others until the
+        // next entry; unconditional one-shots were latched in OnTriggerEnter.
         if (condition == true && transform.GetComponent<Trigger>().condition_objects.Length > 0) {
             trigger_once = true;
         }

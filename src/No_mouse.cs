@@ -364,6 +364,7 @@ public class No_mouse : MonoBehaviour {
 			Camera.main.GetComponent<PostProcessingBehaviour>().profile.antialiasing.enabled = false;
 			Camera.main.GetComponent<PostProcessingBehaviour>().profile.screenSpaceReflection.enabled = false;
 			Camera.main.GetComponent<CC_Sharpen>().enabled = false;
+			Camera.main.GetComponent<GlobalFog>().enabled = false;
 			RenderSettings.fog = false;
 			
 			Camera.main.gameObject.GetComponent<SunShafts>().enabled = false;

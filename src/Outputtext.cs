@@ -83,8 +83,13 @@ public class Outputtext : MonoBehaviour {
 						show.GetComponent<Animator> ().SetBool ("PopUp", true);}
 				}
 				else {
-					// Text is appended one letter at a time, 0.07 s per letter and 0.3 s after
-					// '.', '!' or '?'. For "Hi." that adds up to 0.07 + 0.07 + 0.3 = 0.44 s.
+					// The panel is cleared, then the phrase is typed one letter at a time, 0.07 s
+					// per letter and 0.3 s after '.', '!' or '?'. For "Hi." that adds up to
+					// 0.07 + 0.07 + 0.3 = 0.44 s.
+					if (show.transform.GetComponent<TextMesh>()){
+						show.transform.GetComponent<TextMesh> ().text = string.Empty;}
+					else {
+						show.transform.GetComponent<Text> ().text = string.Empty;}
 					for (int j = 0; j < thisMan.GetTextValue (phrase [i]).Length; j++) { //typing 
 						if (show.transform.GetComponent<TextMesh>()){
 							show.transform.GetComponent<TextMesh> ().text = show.transform.GetComponent<TextMesh> ().text + (thisMan.GetTextValue (phrase [i])[j]).ToString ();}
@@ -162,10 +167,12 @@ public class Outputtext : MonoBehaviour {
 
 	/// <summary>
 	/// Restores the phrase at iterator, the last one the coroutine reached, shown in full on a UI
-	/// Text child.
+	/// Text child; typed text goes on typing.
 	/// </summary>
 	void ResumeHelper(){
-		show.transform.GetComponentInChildren<Text> ().text = thisMan.GetTextValue (phrase [iterator]);
-		show.GetComponent<Animator>().SetBool("PopUp", true);
+		if (!isTextMesh){
+			show.transform.GetComponentInChildren<Text> ().text = thisMan.GetTextValue (phrase [iterator]);}
+		if (show.GetComponent<Animator> ()){
+			show.GetComponent<Animator>().SetBool("PopUp", true);}
 	}
 }

@@ -14,7 +14,7 @@ public class Push_test : MonoBehaviour {
         // Pushes only when the player is not standing on a cube, F is not held and the hit object
         // is not the Plank.
         if (col.gameObject.tag == "Cube" &&
-            hit.collider.gameObject.tag != "Cube" &&
+            (hit.collider == null || hit.collider.gameObject.tag != "Cube") &&
                                             !Input.GetKey(KeyCode.F) && col.gameObject.name != "Plank")
         {
             // The impulse grows with the distance between centres.

@@ -71,7 +71,7 @@ public class LevelPiecesTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>The music zone swaps the clip and fades to volume times the setting, then out; the hall lowers its ambience.</summary>
+	/// <summary>The music zone swaps the clip and fades to volume times the setting, then out; the hall lowers its ambience, and gives it back when left mid-fade.</summary>
 	[Fact]
 	public void Job20_MusicAndAmbience()
 	{
@@ -96,6 +96,10 @@ public class LevelPiecesTests
 		Assert.Equal(0f, music.volume, 3);
 		Assert.Null(music.clip);
 		Assert.False(music.isPlaying);
+		Assert.Equal(0.9f, ambience.volume, 2);
+		Game.Walk(10, "Vertical", -1);
+		Game.Walk(10);
+		EngineHost.Step(500);
 		Assert.Equal(0.9f, ambience.volume, 2);
 		Assert.Empty(EngineHost.exceptions);
 	}
@@ -127,7 +131,7 @@ public class LevelPiecesTests
 		Assert.Equal("Press E to interact", screen.text);
 		EngineHost.Step(180);
 		Assert.Equal("voice_2", voice.clip.name);
-		Assert.EndsWith("Press X to interact", screen.text);
+		Assert.Equal("Press X to interact", screen.text);
 		EngineHost.Step(60);
 		Assert.Equal("", screen.text);
 		Assert.False(voice.isPlaying);

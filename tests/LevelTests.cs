@@ -170,11 +170,32 @@ public class LevelTests
 		Assert.Empty(EngineHost.exceptions);
 	}
 
-	/// <summary>Job 13: a one-shot conditional zone fires once when its condition clears; Next_Level fades, stops shooting and loads after 4 s.</summary>
+	/// <summary>Job 13: a conditional zone fires once an entry when its condition clears, a one-shot one once; Next_Level fades, stops shooting and loads after 4 s.</summary>
 	[Fact]
 	public void TriggerZones()
 	{
 		Game.Start("Level_1");
+		GameObject lift = Scenes.Obj("Lift", null, 12, 1, 0);
+		Scenes.Box(lift, 2, 3, 2, true);
+		Trigger call = lift.AddComponent<Trigger>();
+		call.Enabled = true;
+		call.condition_objects = new GameObject[] { Scenes.Obj("Power") };
+		call.objects = new options[] { new options { Add_Task = 6 } };
+		lift.AddComponent<En_by_trig>();
+		for (int entry = 0; entry < 2; entry++)
+		{
+			call.condition_objects[0].SetActive(true);
+			Walk(12, -2.5f, 0, 15);
+			Assert.False(Player.active_tasks[6]);
+			call.condition_objects[0].SetActive(false);
+			EngineHost.Step(5);
+			Assert.True(Player.active_tasks[6]);
+			Player.active_tasks[6] = false;
+			EngineHost.Step(5);
+			Assert.False(Player.active_tasks[6]);
+			Game.Place(12, -5, 0);
+			EngineHost.Step(2);
+		}
 		EngineHost.AddScene("Level_2", () => Scenes.Obj("Level_2"));
 		File.WriteAllText(EngineHost.persistentDataPath + "/player.dat", "");
 		GameObject gate = Scenes.Obj("Gate");
